@@ -6,7 +6,6 @@ using System.Xml.Serialization;
 
 using System.Runtime.InteropServices;
 
-using ThingMagic;
 
 namespace RFID.RFIDInterface
 {

@@ -4,7 +4,6 @@ using System.Data.Odbc;
 using System.Collections.Specialized;
 using System.Net.NetworkInformation;
 
-using DataAcquisition.Common;
 
 namespace RFID.RFIDInterface
 {
