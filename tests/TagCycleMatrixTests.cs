@@ -35,6 +35,7 @@ public class TagCycleMatrixTests
         List<int> cycles = new List<int>();
         matrix.DumpData(entry => cycles.Add(entry.Cycle.Value));
         Assert.Equal(Enumerable.Range(13, 27), cycles);
+        Assert.Throws<ArgumentOutOfRangeException>(() => matrix.GetMeanReadsPerCycle("A", 5));
 
         matrix.Clear();
         cycles.Clear();

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Text;
 using System.IO;
 using System.Runtime.InteropServices;
@@ -23,7 +24,8 @@ namespace RFID.RFIDInterface
         {
             /// <summary>
             /// Every header takes exactly 512 bytes: a 16-byte signature, three 4-byte ints, then
-            /// one byte per file name char. That leaves 484 bytes for the name.
+            /// the file name, one byte per char. A name with a char above 255 is stored as UTF-8
+            /// instead, its length negated. That leaves 484 bytes for the name.
             /// </summary>
             public const int BLOCK_HEADER_SIZE = 512;
             public static readonly byte[] Signature = new Guid("5D90E16D-3656-4a2c-A659-94F565C95D15").ToByteArray();
@@ -54,13 +56,11 @@ namespace RFID.RFIDInterface
                     BitConverter.GetBytes(BlockSize).CopyTo(bfr, ptr);
                     ptr += sizeof(int);
 
-                    BitConverter.GetBytes(FileName.Length).CopyTo(bfr, ptr);
+                    bool utf8 = FileName.Any(ch => ch > 255);
+                    byte[] name = utf8 ? Encoding.UTF8.GetBytes(FileName) : Encoding.Latin1.GetBytes(FileName);
+                    BitConverter.GetBytes(utf8 ? -name.Length : name.Length).CopyTo(bfr, ptr);
                     ptr += sizeof(int);
-                    foreach (char ch in FileName.ToCharArray())
-                    {
-                        // Each char is cut to one byte, so chars above 255 come back changed.
-                        bfr[ptr++] = (byte)ch;
-                    }
+                    name.CopyTo(bfr, ptr);
                     return bfr;
                 }
                 set
@@ -80,11 +80,8 @@ namespace RFID.RFIDInterface
 
                     int fileNameLength = BitConverter.ToInt32(value, ptr);
                     ptr += sizeof(int);
-                    char[] tmp = new char[fileNameLength];
-                    for (int j = 0; j < fileNameLength; j++)
-                        tmp[j] = (char)value[ptr + j];
-
-                    FileName = new string(tmp);
+                    FileName = fileNameLength < 0 ? Encoding.UTF8.GetString(value, ptr, -fileNameLength)
+                        : Encoding.Latin1.GetString(value, ptr, fileNameLength);
                 }
             }
         }
@@ -127,7 +124,7 @@ namespace RFID.RFIDInterface
         /// </summary>
         public static void Compress(string outputfile, bool delete, params string[] filenames)
         {
-            FileStream output = File.Open(outputfile,
+            using FileStream output = File.Open(outputfile,
                 FileMode.Create, FileAccess.Write, FileShare.None);
             foreach (string file in filenames)
             {
@@ -189,7 +186,7 @@ namespace RFID.RFIDInterface
         /// </summary>
         public static void Decompress(string filename, string outputDirectory)
         {
-            FileStream input = File.Open(filename, FileMode.Open, FileAccess.Read,
+            using FileStream input = File.Open(filename, FileMode.Open, FileAccess.Read,
                 FileShare.Read);
 
             byte[] header = new byte[BlockHeader.BLOCK_HEADER_SIZE];

@@ -9,7 +9,7 @@ namespace RFID.RFIDInterface
     public static class HighResolutionTimer
     {
         public static Stopwatch Timer;
-        public static long TicksPerMicrosecond; //Stopwatch.Frequency is # of ticks per second.
+        public static double TicksPerMicrosecond; //Stopwatch.Frequency is # of ticks per second.
 
         /// <summary>
         /// Gives the opportunity to charge the function with the get call.
@@ -20,14 +20,13 @@ namespace RFID.RFIDInterface
         {
             Timer = new Stopwatch();
             Timer.Start();
-            // Integer division: a 10 MHz frequency gives 10 ticks per microsecond. Below 1 MHz
-            // this is 0 and Microseconds divides by zero.
-            TicksPerMicrosecond = Stopwatch.Frequency / (1000L*1000L);
+            // Kept with its fraction: a 3.579545 MHz frequency gives 3.579545 ticks per microsecond.
+            TicksPerMicrosecond = Stopwatch.Frequency / (1000.0*1000.0);
         }
 
         public static long Microseconds
         {
-            get { return Timer.ElapsedTicks / TicksPerMicrosecond; }
+            get { return (long)(Timer.ElapsedTicks / TicksPerMicrosecond); }
         }
 
         public static long Milliseconds

@@ -63,7 +63,7 @@ namespace RFID.RFIDInterface
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return radioOperationMode.GetHashCode();
         }
 
         public rfid.Constants.Result load(rfid.Linkage transport, uint readerHandle)

@@ -100,8 +100,8 @@ namespace RFID.RFIDInterface
 
             /// <summary>
             /// Returns the entry for a cycle, filling in empty entries for every cycle up to it
-            /// when it is past the end. A cycle before the first kept entry is not found and yields
-            /// the last entry instead.
+            /// when it is past the end. A cycle before the first kept entry is no longer held and
+            /// throws ArgumentOutOfRangeException.
             /// </summary>
             public TagCycleEMA this[ReadCycle readCycle]
             {
@@ -122,6 +122,8 @@ namespace RFID.RFIDInterface
                             // last entry to count from.
                             base.Add(new TagCycleEMA(Tag, new ReadCycle(0)));
                         }
+                        if (readCycle.Value < this[0].Cycle.Value)
+                            throw new ArgumentOutOfRangeException("readCycle", readCycle, "The cycle is older than the first cycle kept.");
                         TagCycleEMA last = this[Count - 1];
                         while (last.Cycle.Value < readCycle.Value)
                         {
